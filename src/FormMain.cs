@@ -31,6 +31,7 @@ namespace RalroTo
             {
                 e.Cancel = true;
                 this.Hide();
+                _hs = true;
             }
         }
         /// <summary>
@@ -83,7 +84,7 @@ namespace RalroTo
         }
 
         #region 报告数据信息上传
-        public void ImportReportData()
+        public bool ImportReportData()
         {
             // Stopped so a long upload does not let the next tick start another run; finally
             // restarts it even after an error.
@@ -103,7 +104,7 @@ namespace RalroTo
                 int ct = Common.GetRecordCount("select count(1) FROM CustomerSummarize where datediff(day,ConclusionDate,getdate())=" + Global.ReportDay);
                 // Zero matching summaries means no batch is sent, and the finally block still
                 // restarts the timer.
-                if (ct == 0) return;
+                if (ct == 0) return true;
                 //循环获取数据后上传
                 for (int i = 0; i <= ct / 20; i++)
                 {
@@ -151,11 +152,13 @@ namespace RalroTo
             catch (Exception ex)
             {
                 MessageBox.Show(ex.ToString());
+                return false;
             }
             finally
             {
                 timerReport.Start();
             }
+            return true;
         }
         #endregion
 
@@ -270,9 +273,8 @@ namespace RalroTo
                 string filtercondition = " and (substring(dbo.Dec2Bin(cr.checkstate,32),1,4)='0100' or substring(dbo.Dec2Bin(cr.checkstate,32),1,4)='0011' or substring(dbo.Dec2Bin(cr.checkstate,32),1,4)='0110') ";
                 string checkdate;
                 DateTime cdts = DateTime.Now;
-                // Uses ReportDay as well, so the registration window spans from that many days ago
-                // through today.
-                cdts = cdts.AddDays(-double.Parse(Global.ReportDay));
+                // The registration window spans from CusRegDay days ago through today.
+                cdts = cdts.AddDays(-double.Parse(Global.CusRegDay));
                 checkdate = cdts.ToShortDateString();
 
                 DataTable dtcus = new DataTable();
@@ -325,18 +327,18 @@ namespace RalroTo
             List<DateTime> RunDates = new List<DateTime>();
             bool checkDateList;
             // Frequency "1" with RunDate 3 fires when whole days since StartTime leave remainder
-            // 1, e.g. day 1, 4 or 7.
-            if ((Frequency == "0" && Common.GetDateByType(DateTime.Parse(RunDate), "d") == 0)
-                || (Frequency == "1" && Common.GetDateByType(DateTime.Parse(Global.StartTime), "d") % int.Parse(RunDate) == 1)
+            // 0, e.g. day 0, 3 or 6.
+            if ((Frequency == "0" && DateTime.Parse(RunDate).Date == NowDate.Date)
+                || (Frequency == "1" && Common.GetDateByType(DateTime.Parse(Global.StartTime), "d") % int.Parse(RunDate) == 0)
                 || Frequency == "2")
             {
                 checkDateList = false;
             }
             else
             {
-                // For weekly schedules the weekday character must appear after position 0 of
-                // RunDate; a match sets the flag false so today's times are used.
-                checkDateList = Frequency != "3" || RunDate.IndexOf(Common.GetWeek("", NowDate.DayOfWeek.ToString())) <= 0;
+                // For weekly schedules the weekday character may appear anywhere in RunDate; a
+                // match sets the flag false so today's times are used.
+                checkDateList = Frequency != "3" || RunDate.IndexOf(Common.GetWeek("", NowDate.DayOfWeek.ToString())) < 0;
             }
             if (!checkDateList)
             {
@@ -429,8 +431,7 @@ namespace RalroTo
 
         private void notifyIconDC_MouseClick(object sender, MouseEventArgs e)
         {
-            // _hs tracks visibility from tray clicks only; after the window is hidden by closing
-            // it, the first click may hide again before a second click shows it.
+            // _hs is true while the window is hidden, by a tray click or by closing it.
             if (_hs)
             {
                 this.Show();
@@ -456,9 +457,9 @@ namespace RalroTo
 
         private void btnReportNow_Click(object sender, EventArgs e)
         {
-            ImportReportData();
-            // Shown after ImportReportData returns even when it caught an error and displayed it.
-            MessageBox.Show("上传成功!");
+            // Not shown when ImportReportData caught an error and displayed it.
+            if (ImportReportData())
+                MessageBox.Show("上传成功!");
         }
     }
 }
