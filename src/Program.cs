@@ -22,6 +22,9 @@ namespace RalroTo
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Mono's web service client hands part of each call to the UI thread's context while
+            // that thread waits for the answer, so an upload started by a button or timer could hang.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             if (!File.Exists(filestrpath))
             {
                 MessageBox.Show("没有配置文件,创建后再打开");

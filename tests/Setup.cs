@@ -36,6 +36,8 @@ namespace RalroTo.Tests
             foreach (string timer in new[] { "ReportTimer", "ClientTimer", "ItemTimer", "CusRegTimer" })
                 Set(timer, "600000");
             Global.SqlConnectionString.ToString();
+            // As Program.Main does before its first window.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
         }
 
         static void Set(string key, string value)
