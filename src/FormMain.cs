@@ -178,9 +178,8 @@ namespace RalroTo
                 checkdate = cdts.ToShortDateString();
 
                 // The date is spliced into SQL text in the local short date format, so the server
-                // must read that format; rows checked in the last minute of the day (after
-                // 23:59:00) are missed.
-                string clientregsql = "select distinct ClientRegID from customerReg cr where ClientRegID<>'' and checkdate>= '" + checkdate + " 0:00:00' " + " and checkdate<='" + checkdate + " 23:59:00' and checkdate is not null " + filtercondition;
+                // must read that format; the window ends at the next midnight.
+                string clientregsql = "select distinct ClientRegID from customerReg cr where ClientRegID<>'' and checkdate>= '" + checkdate + " 0:00:00' " + " and checkdate<'" + cdts.AddDays(1).ToShortDateString() + " 0:00:00' and checkdate is not null " + filtercondition;
                 //启动服务执行操作sql
                 dtclientinfo = Common.GetDataTableTJ("Select * from ClientInfo", "clientinfodt");
                 dtclientreg = Common.GetDataTableTJ("select *  from ClientReg where ClientRegID in(" + clientregsql + ")", "clientregdt");
@@ -280,9 +279,9 @@ namespace RalroTo
                 DataTable dtcus = new DataTable();
                 DataTable dtcusreg = new DataTable();
                 DataTable dtcusregitemgroup = new DataTable();
-                string cussql = "select cus.*,client.ClientID as client from (select cr.customerregid,c.name,c.archivesnum,cr.age,c.sex,c.birthday,c.idcardno,c.mobile,cr.webquerycode,cr.itemsuitidname,cr.checkdate,c.email,cr.clientregid from customer c,customerreg cr where c.customerid=cr.customerid and cr.CustomerRegID in (select CustomerRegID from CustomerReg where checkdate>= '" + checkdate + " 0:00:00' " + " and checkdate<='" + DateTime.Now.ToShortDateString() + " 23:59:00') " + filtercondition + ") as cus left outer join ClientReg as client on cus.ClientRegID=client.ClientRegID";
+                string cussql = "select cus.*,client.ClientID as client from (select cr.customerregid,c.name,c.archivesnum,cr.age,c.sex,c.birthday,c.idcardno,c.mobile,cr.webquerycode,cr.itemsuitidname,cr.checkdate,c.email,cr.clientregid from customer c,customerreg cr where c.customerid=cr.customerid and cr.CustomerRegID in (select CustomerRegID from CustomerReg where checkdate>= '" + checkdate + " 0:00:00' " + " and checkdate<'" + DateTime.Now.AddDays(1).ToShortDateString() + " 0:00:00') " + filtercondition + ") as cus left outer join ClientReg as client on cus.ClientRegID=client.ClientRegID";
 
-                string regsql = "select cr.customerregid from customer c,customerreg cr where c.customerid=cr.customerid and cr.CustomerRegID in (select CustomerRegID from CustomerReg where checkdate>= '" + checkdate + " 0:00:00' " + " and checkdate<='" + DateTime.Now.ToShortDateString() + " 23:59:00') " + filtercondition;
+                string regsql = "select cr.customerregid from customer c,customerreg cr where c.customerid=cr.customerid and cr.CustomerRegID in (select CustomerRegID from CustomerReg where checkdate>= '" + checkdate + " 0:00:00' " + " and checkdate<'" + DateTime.Now.AddDays(1).ToShortDateString() + " 0:00:00') " + filtercondition;
                 //启动服务执行操作sql
                 dtcus = Common.GetDataTableTJ(cussql, "cusdt");
                 dtcusreg = Common.GetDataTableTJ("select * from customerReg where customerregid in(" + regsql + ")", "cusregdt");

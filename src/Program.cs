@@ -32,12 +32,13 @@ namespace RalroTo
             else
             {
                 //检测连接数据库配置是否正确
-                SqlConnection checkConn = new SqlConnection(Global.SqlConnectionString);
+                SqlConnection checkConn = null;
                 // The first use of Global here reads the whole file, which only happens after the
-                // existence check. A bad connection string stops start-up before the mutex is
-                // taken.
+                // existence check. A bad connection string shows the same error as a failed
+                // connection.
                 try
                 {
+                    checkConn = new SqlConnection(Global.SqlConnectionString);
                     checkConn.Open();
                 }
                 catch (Exception)

@@ -1,4 +1,5 @@
 using System;
+using System.Data.SqlClient;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -33,7 +34,7 @@ namespace RalroTo.Tests
         }
 
         [Fact]
-        public void StartStopsWithoutSetIniAndWhenACopyRuns()
+        public void StartStopsWithoutSetIniWithABadConnectionStringAndWhenACopyRuns()
         {
             string kept = Program.filestrpath;
             Program.filestrpath = kept + ".missing";
@@ -44,6 +45,18 @@ namespace RalroTo.Tests
             finally
             {
                 Program.filestrpath = kept;
+            }
+            // A Database name in set.ini longer than SqlClient takes.
+            FieldInfo connection = typeof(Global).GetField("_SqlConnectionString", BindingFlags.NonPublic | BindingFlags.Static);
+            string connectionString = Global.SqlConnectionString;
+            connection.SetValue(null, new SqlConnectionStringBuilder(connectionString) { InitialCatalog = new string('x', 129) }.ConnectionString);
+            try
+            {
+                Assert.Equal(new[] { "数据库连接错误,请检查配置后打开!" }, Ui.Run(Main));
+            }
+            finally
+            {
+                connection.SetValue(null, connectionString);
             }
             var running = new Mutex(true, "RalroTo");
             try
