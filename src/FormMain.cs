@@ -12,7 +12,7 @@ namespace RalroTo
     public partial class FormMain : Form
     {
         private bool _exit = false;
-        private bool _hs = false;
+        private bool _hidden = false;
         WebServiceSoapClient wssc = null;
         public FormMain()
         {
@@ -31,7 +31,7 @@ namespace RalroTo
             {
                 e.Cancel = true;
                 this.Hide();
-                _hs = true;
+                _hidden = true;
             }
         }
         /// <summary>
@@ -65,17 +65,17 @@ namespace RalroTo
 
         private void timerReport_Tick(object sender, EventArgs e)
         {
-            ExeHomework(Global.ReportFrequency, Global.ReportDate, Global.ReportTime, timerReport.Interval, "ImportReportData");
+            ExecuteJob(Global.ReportFrequency, Global.ReportDate, Global.ReportTime, timerReport.Interval, "ImportReportData");
         }
 
         private void timerItem_Tick(object sender, EventArgs e)
         {
-            ExeHomework(Global.ItemFrequency, Global.ItemDate, Global.ItemTime, timerItem.Interval, "ImportItemData");
+            ExecuteJob(Global.ItemFrequency, Global.ItemDate, Global.ItemTime, timerItem.Interval, "ImportItemData");
         }
 
         private void timerClient_Tick(object sender, EventArgs e)
         {
-            ExeHomework(Global.ClientFrequency, Global.ClientDate, Global.ClientTime, timerClient.Interval, "ImportClientData");
+            ExecuteJob(Global.ClientFrequency, Global.ClientDate, Global.ClientTime, timerClient.Interval, "ImportClientData");
         }
 
         private void timerReg_Tick(object sender, EventArgs e)
@@ -142,7 +142,7 @@ namespace RalroTo
                     // with no rows.
                     if (ds.Tables.Count > 0 && dtrows > 0)
                     {
-                        string xmlstr = HoldDBNull(ds).GetXml();
+                        string xmlstr = ReplaceDBNull(ds).GetXml();
                         // Type "1" marks report data for the service; the registration upload also
                         // sends "1".
                         string resultstr = wssc.ImportTJData(Global.AuthenticationNo, Global.AuthenticationCode, "1", xmlstr);
@@ -199,7 +199,7 @@ namespace RalroTo
                     //XML序列化
                 if (ds.Tables.Count > 0 && dtrows > 0)
                 {
-                    string xmlstr = HoldDBNull(ds).GetXml();
+                    string xmlstr = ReplaceDBNull(ds).GetXml();
                     // Type "2" marks employer data.
                     string resultstr = wssc.ImportTJData(Global.AuthenticationNo, Global.AuthenticationCode, "2", xmlstr);
                 }
@@ -252,7 +252,7 @@ namespace RalroTo
                 //XML序列化
                 if (ds.Tables.Count > 0 && dtrows > 0)
                 {
-                    string xmlstr = HoldDBNull(ds).GetXml();
+                    string xmlstr = ReplaceDBNull(ds).GetXml();
                     // Type "3" marks item and department catalogue data.
                     string resultstr = wssc.ImportTJData(Global.AuthenticationNo, Global.AuthenticationCode, "3", xmlstr);
                 }
@@ -299,7 +299,7 @@ namespace RalroTo
                 if (ds.Tables.Count > 0 && dtrows > 0)
                 {
                     //XML序列化
-                    string xmlstr = HoldDBNull(ds).GetXml();
+                    string xmlstr = ReplaceDBNull(ds).GetXml();
                     // Sent with the same type "1" as report data.
                     string resultstr = wssc.ImportTJData(Global.AuthenticationNo, Global.AuthenticationCode, "1", xmlstr);
                 }
@@ -318,7 +318,7 @@ namespace RalroTo
         /// <param name="RunTime">执行时间</param>
         /// <param name="Interval">间隔时间</param>
         /// <param name="Function">执行函数</param>
-        private void ExeHomework(string Frequency, string RunDate, string RunTime, int Interval, string Function)
+        private void ExecuteJob(string Frequency, string RunDate, string RunTime, int Interval, string Function)
         {
             DateTime NowDate = DateTime.Now;
             List<string> listTime = new List<string>();
@@ -341,9 +341,9 @@ namespace RalroTo
             }
             if (!checkDateList)
             {
-                foreach (string strAssignHour in listTime)
+                foreach (string strRunTime in listTime)
                 {
-                    RunDates.Add(DateTime.Parse(NowDate.ToShortDateString() + " " + strAssignHour + ":00"));
+                    RunDates.Add(DateTime.Parse(NowDate.ToShortDateString() + " " + strRunTime + ":00"));
                 }
             }
             else
@@ -354,15 +354,15 @@ namespace RalroTo
                 // compare "MM-dd" such as "03-05".
                 if (listRunDate.Contains(Frequency == "4" ? NowDate.Day.ToString() : NowDate.ToString("MM-dd")))
                 {
-                    foreach (string strJobTimeMoment in listTime)
+                    foreach (string strRunTime in listTime)
                     {
-                        RunDates.Add(DateTime.Parse(NowDate.ToShortDateString() + " " + strJobTimeMoment + ":00"));
+                        RunDates.Add(DateTime.Parse(NowDate.ToShortDateString() + " " + strRunTime + ":00"));
                     }
                 }
             }
-            foreach (DateTime RunDatet in RunDates)
+            foreach (DateTime RunDateTime in RunDates)
             {
-                long seconds = Common.GetDateByType(RunDatet, "s");
+                long seconds = Common.GetDateByType(RunDateTime, "s");
                 // Due when the run time lies between now and one timer interval ago; e.g. with
                 // 60000 ms a 09:00 run fires on a tick between 09:00:00 and 09:01:00, so each time
                 // runs at most once per day if ticks stay regular.
@@ -385,7 +385,7 @@ namespace RalroTo
         /// </summary>
         /// <param name="ds"></param>
         /// <returns></returns>
-        private DataSet HoldDBNull(DataSet ds)
+        private DataSet ReplaceDBNull(DataSet ds)
         {
             for (int i = 0; i < ds.Tables.Count; i++)
             {
@@ -430,17 +430,17 @@ namespace RalroTo
 
         private void notifyIconDC_MouseClick(object sender, MouseEventArgs e)
         {
-            // _hs is true while the window is hidden, by a tray click or by closing it.
-            if (_hs)
+            // _hidden is true while the window is hidden, by a tray click or by closing it.
+            if (_hidden)
             {
                 this.Show();
                 this.Activate();
-                _hs = false;
+                _hidden = false;
             }
             else
             {
                 this.Hide();
-                _hs = true;
+                _hidden = true;
             }
         }
 

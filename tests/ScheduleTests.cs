@@ -70,7 +70,7 @@ namespace RalroTo.Tests
                     foreach (var c in cases)
                     {
                         probe.Runs = 0;
-                        Ui.Call(probe, "ExeHomework", c.Frequency, c.RunDate, c.RunTime, 60000, "Probe");
+                        Ui.Call(probe, "ExecuteJob", c.Frequency, c.RunDate, c.RunTime, 60000, "Probe");
                         Assert.True(c.Fires == (probe.Runs == 1), "Frequency " + c.Frequency + " RunDate " + c.RunDate + " RunTime " + c.RunTime);
                     }
                 }
