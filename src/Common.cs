@@ -15,8 +15,7 @@ namespace RalroTo
         /// </summary>
         public static long GetDateByType(DateTime date, string typestr)
         {
-            DateTime dt1 = DateTime.Now;
-            TimeSpan ts = dt1 - date;
+            TimeSpan ts = DateTime.Now - date;
             if (typestr == "s")
                 return (long)ts.TotalSeconds;
             else if (typestr == "d")
@@ -40,8 +39,8 @@ namespace RalroTo
                 try
                 {
                     conn.Open();
-                    SqlDataAdapter ds = new SqlDataAdapter(SQLString, conn);
-                    ds.Fill(dt);
+                    SqlDataAdapter adapter = new SqlDataAdapter(SQLString, conn);
+                    adapter.Fill(dt);
                 }
                 catch (SqlException e)
                 {
@@ -126,7 +125,7 @@ namespace RalroTo
                 sw.Close();
                 fs.Close();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return false;
             }

@@ -91,9 +91,6 @@ namespace RalroTo
             timerReport.Stop();
             try
             {
-                // Only registrations whose 32-bit check state begins with one of these three
-                // four-bit patterns are selected.
-                string filtercondition = " and (substring(dbo.Dec2Bin(cr.checkstate,32),1,4)='0100' or substring(dbo.Dec2Bin(cr.checkstate,32),1,4)='0011' or substring(dbo.Dec2Bin(cr.checkstate,32),1,4)='0110') ";
                 string checkdate;
                 DateTime cdts = DateTime.Now;
                 // ReportDay must parse as a number; a value of 2 run on the 10th targets the 8th.
@@ -116,8 +113,6 @@ namespace RalroTo
                     DataTable dtcussummarizedt = new DataTable();
                     string regid = "Select  CustomerRegID from (select ROW_NUMBER() OVER (order by T.ConclusionDate) AS Row, T.CustomerRegID from CustomerSummarize T  where datediff(day,ConclusionDate,getdate())=" + Global.ReportDay + ") TT WHERE TT.Row between " + (i * 20 + 1) + " and " + ((i + 1) * 20);
                     string cussql = "select cus.*,client.ClientID as client from (select cr.customerregid,c.name,c.archivesnum,cr.age,c.sex,c.birthday,c.idcardno,c.mobile,cr.webquerycode,cr.itemsuitidname,cr.checkdate,c.email,cr.clientregid from customer c,customerreg cr where c.customerid=cr.customerid and cr.CustomerRegID in (" + regid + ")) as cus left outer join ClientReg as client on cus.ClientRegID=client.ClientRegID order by CheckDate";
-                    string reportsql = "";
-                    string regsql = "select cr.customerregid from customer c,customerreg cr where c.customerid=cr.customerid and cr.CustomerRegID in (" + regid + ")";
                     dtcus = Common.GetDataTableTJ(cussql, "cusdt");
                     dtcusreg = Common.GetDataTableTJ("select * from customerReg where customerregid in(" + regid + ")", "cusregdt");
                     dtcusregitem = Common.GetDataTableTJ("select customerregid,departmentid,itemgroupid,itemid,itemflag ItemName,itemresultnum,itemresultchar,symbol,DoctorID,EmployeeID,checkdate,strSign from customerregitem where customerregid in(" + regid + ")", "cusregitemdt");
@@ -145,7 +140,7 @@ namespace RalroTo
                         string xmlstr = ReplaceDBNull(ds).GetXml();
                         // Type "1" marks report data for the service; the registration upload also
                         // sends "1".
-                        string resultstr = wssc.ImportTJData(Global.AuthenticationNo, Global.AuthenticationCode, "1", xmlstr);
+                        wssc.ImportTJData(Global.AuthenticationNo, Global.AuthenticationCode, "1", xmlstr);
                     }
                 }
             }
@@ -201,7 +196,7 @@ namespace RalroTo
                 {
                     string xmlstr = ReplaceDBNull(ds).GetXml();
                     // Type "2" marks employer data.
-                    string resultstr = wssc.ImportTJData(Global.AuthenticationNo, Global.AuthenticationCode, "2", xmlstr);
+                    wssc.ImportTJData(Global.AuthenticationNo, Global.AuthenticationCode, "2", xmlstr);
                 }
             }
             catch (Exception ex)
@@ -254,7 +249,7 @@ namespace RalroTo
                 {
                     string xmlstr = ReplaceDBNull(ds).GetXml();
                     // Type "3" marks item and department catalogue data.
-                    string resultstr = wssc.ImportTJData(Global.AuthenticationNo, Global.AuthenticationCode, "3", xmlstr);
+                    wssc.ImportTJData(Global.AuthenticationNo, Global.AuthenticationCode, "3", xmlstr);
                 }
             }
             catch (Exception ex)
@@ -301,7 +296,7 @@ namespace RalroTo
                     //XML序列化
                     string xmlstr = ReplaceDBNull(ds).GetXml();
                     // Sent with the same type "1" as report data.
-                    string resultstr = wssc.ImportTJData(Global.AuthenticationNo, Global.AuthenticationCode, "1", xmlstr);
+                    wssc.ImportTJData(Global.AuthenticationNo, Global.AuthenticationCode, "1", xmlstr);
                 }
             }
             catch (Exception ex)

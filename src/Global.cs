@@ -23,8 +23,6 @@ namespace RalroTo
             string UserID = "";
             string Password = "";
 
-            string connStr = "";
-
             // The key names here differ from the property names. "Database" feeds InitialCatalog
             // and "UseWinnt" feeds IntegratedSecurity, so the file must use these exact keys.
             DataSource = IniHelper.IniReadvalue(dataname, "DataSource");
@@ -34,7 +32,7 @@ namespace RalroTo
             UserID = IniHelper.IniReadvalue(dataname, "UserID");
             Password = IniHelper.IniReadvalue(dataname, "PassWord");
 
-            System.Data.SqlClient.SqlConnectionStringBuilder s = new System.Data.SqlClient.SqlConnectionStringBuilder();
+            SqlConnectionStringBuilder s = new SqlConnectionStringBuilder();
             s.DataSource = DataSource;
             s.InitialCatalog = InitialCatalog;
             // Only the text "true" turns on Windows authentication, in any letter case. Any other
@@ -47,9 +45,8 @@ namespace RalroTo
             // builder keeps them in the resulting string either way.
             s.UserID = UserID;
             s.Password = Password;
-            connStr = s.ConnectionString;
 
-            return connStr;
+            return s.ConnectionString;
         }
         /// <summary>
         /// Static field initializers run in the order they are written, all at once, on first
