@@ -13,7 +13,7 @@ namespace RalroTo
         /// pick seconds, days or hours, and any other string falls back to minutes. A future date
         /// gives a negative result, e.g. a run time 90 seconds ahead with "s" yields -90.
         /// </summary>
-        public static long GetDateByType(DateTime date, string typestr)
+        public static long GetElapsedByType(DateTime date, string typestr)
         {
             TimeSpan ts = DateTime.Now - date;
             if (typestr == "s")

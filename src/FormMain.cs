@@ -323,7 +323,7 @@ namespace RalroTo
             // Frequency "1" with RunDate 3 fires when whole days since StartTime leave remainder
             // 0, e.g. day 0, 3 or 6.
             if ((Frequency == "0" && DateTime.Parse(RunDate).Date == NowDate.Date)
-                || (Frequency == "1" && Common.GetDateByType(DateTime.Parse(Global.StartTime), "d") % int.Parse(RunDate) == 0)
+                || (Frequency == "1" && Common.GetElapsedByType(DateTime.Parse(Global.StartTime), "d") % int.Parse(RunDate) == 0)
                 || Frequency == "2")
             {
                 checkDateList = false;
@@ -357,7 +357,7 @@ namespace RalroTo
             }
             foreach (DateTime RunDateTime in RunDates)
             {
-                long seconds = Common.GetDateByType(RunDateTime, "s");
+                long seconds = Common.GetElapsedByType(RunDateTime, "s");
                 // Due when the run time lies between now and one timer interval ago; e.g. with
                 // 60000 ms a 09:00 run fires on a tick between 09:00:00 and 09:01:00, so each time
                 // runs at most once per day if ticks stay regular.

@@ -15,7 +15,7 @@ namespace RalroTo
         /// Builds a SqlClient connection string from the section named by dataname. It uses the
         /// keys DataSource, Database, UseWinnt, UserID and PassWord.
         /// </summary>
-        public static string DataBase(string dataname)
+        public static string BuildConnectionString(string dataname)
         {
             string DataSource = "";
             string InitialCatalog = "";
@@ -53,7 +53,7 @@ namespace RalroTo
         /// access to this class. If any read throws, every later use of Global fails with a
         /// TypeInitializationException.
         /// </summary>
-        private static readonly string _SqlConnectionString = DataBase("Database");
+        private static readonly string _SqlConnectionString = BuildConnectionString("Database");
         public static string SqlConnectionString
         {
             get

@@ -60,10 +60,10 @@ namespace RalroTo.Tests
         {
             WithIni(() =>
             {
-                var windows = new SqlConnectionStringBuilder(Global.DataBase("Database"));
+                var windows = new SqlConnectionStringBuilder(Global.BuildConnectionString("Database"));
                 Assert.True(windows.IntegratedSecurity);
                 Assert.Equal("host,1", windows.DataSource);
-                var sql = new SqlConnectionStringBuilder(Global.DataBase("Other"));
+                var sql = new SqlConnectionStringBuilder(Global.BuildConnectionString("Other"));
                 Assert.False(sql.IntegratedSecurity);
             });
         }
@@ -72,11 +72,11 @@ namespace RalroTo.Tests
         public void GetDateByTypeCountsWholeUnitsUntilNow()
         {
             DateTime now = DateTime.Now;
-            Assert.Equal(90, Common.GetDateByType(now.AddSeconds(-90.5), "s"));
-            Assert.Equal(36, Common.GetDateByType(now.AddHours(-36.5), "h"));
-            Assert.Equal(1, Common.GetDateByType(now.AddHours(-36.5), "d"));
-            Assert.Equal(2190, Common.GetDateByType(now.AddHours(-36.5), "m"));
-            Assert.Equal(-90, Common.GetDateByType(now.AddSeconds(90.5), "s"));
+            Assert.Equal(90, Common.GetElapsedByType(now.AddSeconds(-90.5), "s"));
+            Assert.Equal(36, Common.GetElapsedByType(now.AddHours(-36.5), "h"));
+            Assert.Equal(1, Common.GetElapsedByType(now.AddHours(-36.5), "d"));
+            Assert.Equal(2190, Common.GetElapsedByType(now.AddHours(-36.5), "m"));
+            Assert.Equal(-90, Common.GetElapsedByType(now.AddSeconds(90.5), "s"));
         }
 
         [Fact]
