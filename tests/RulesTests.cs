@@ -69,7 +69,7 @@ namespace RalroTo.Tests
         }
 
         [Fact]
-        public void GetDateByTypeCountsWholeUnitsUntilNow()
+        public void GetElapsedByTypeCountsWholeUnitsUntilNow()
         {
             DateTime now = DateTime.Now;
             Assert.Equal(90, Common.GetElapsedByType(now.AddSeconds(-90.5), "s"));
